@@ -1,0 +1,82 @@
+using UnityEngine;
+
+public class SwapMesh : MonoBehaviour {
+
+    public GameObject initialObject;
+    public GameObject[] swapObject;
+
+    Mesh initialMesh;
+    Mesh swapMesh;
+
+    Material initialrender;
+    Material Swaprender;
+
+    GameObject theTarget;
+    private bool lockthebod;
+
+    /// <summary>
+    /// Copies the mesh and material of the chosen saucer onto initialObject; swapNUMBER must index
+    /// swapObject.
+    /// </summary>
+    public void ShowCurrentUFO(int swapNUMBER)
+    {
+        theTarget = initialObject;
+        initialMesh = initialObject.GetComponent<MeshFilter>().mesh;
+        swapMesh = swapObject[swapNUMBER].GetComponent<MeshFilter>().mesh;
+
+        initialrender = initialObject.GetComponent<MeshRenderer>().material;
+        Swaprender = swapObject[swapNUMBER].GetComponent<MeshRenderer>().material;
+
+        theTarget.GetComponent<MeshFilter>().mesh = swapMesh;
+        theTarget.GetComponent<MeshRenderer>().material = Swaprender;
+        
+    }
+
+    int swapNum;
+    public void addSwapObject()
+    {
+        swapNum = PlayerPrefs.GetInt("UFOchosen", swapNum);
+
+        // Steps to the next saucer; past the last one it picks any saucer at random, possibly the
+        // current one.
+        if (swapNum < swapObject.Length - 1)
+        {
+            swapNum += 1;
+        }
+        else
+        {
+            swapNum = Random.Range(0, swapObject.Length);
+        }
+        PlayerPrefs.SetInt("UFOchosen", swapNum);
+        theTarget = initialObject;
+        initialMesh = initialObject.GetComponent<MeshFilter>().mesh;
+        swapMesh = swapObject[swapNum].GetComponent<MeshFilter>().mesh;
+
+        initialrender = initialObject.GetComponent<MeshRenderer>().material;
+        Swaprender = swapObject[swapNum].GetComponent<MeshRenderer>().material;
+
+        theTarget.GetComponent<MeshFilter>().mesh = swapMesh;
+        theTarget.GetComponent<MeshRenderer>().material = Swaprender;
+    }
+
+
+    /// <summary>
+    /// Applies the saved choice once, on the first physics step, then the flag stops any further
+    /// reapplying.
+    /// </summary>
+    private void FixedUpdate()
+    {
+        if (!lockthebod)
+        {
+            swapNum = PlayerPrefs.GetInt("UFOchosen", swapNum);
+
+            // Guards against a saved index beyond the array, but not against a negative one.
+            if (swapNum < swapObject.Length)
+            {
+                ShowCurrentUFO(swapNum);
+            }
+            lockthebod = true;
+        }
+    }
+
+}
