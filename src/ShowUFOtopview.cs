@@ -23,9 +23,7 @@ public class ShowUFOtopview : MonoBehaviour
     public void Right()
     {
 
-        // The upper bound is fixed at 13, so the array needs at least 14 entries whatever its
-        // length.
-        if (num != 13)
+        if (num != AmountOfUFO - 1)
         {
             UFOtopView[num].gameObject.SetActive(false);
             num += 1;

@@ -27,11 +27,15 @@ public class SceneTests
     [Fact]
     public void CarouselStartsAtSavedAndStopsAtBothEnds()
     {
-        var scene = Started(12);
+        PlayerPrefs.SetInt("UFOchosen", 1);
+        var scene = new Scene();
+        scene.shop.UFOtopView = scene.saucers[..3];
+        scene.Send("Start");
+        Assert.StartsWith("shown 1 |", scene.State());
         scene.shop.Right();
         scene.shop.Right();
-        Assert.StartsWith("shown 13 |", scene.State());
-        for (int i = 0; i < 14; i++) scene.shop.Left();
+        Assert.StartsWith("shown 2 |", scene.State());
+        for (int i = 0; i < 3; i++) scene.shop.Left();
         Assert.StartsWith("shown 0 |", scene.State());
     }
 
