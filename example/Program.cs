@@ -78,7 +78,7 @@ public class Scene
 
     int Saucer<T>(Func<GameObject, T> part) => Array.FindIndex(saucers, saucer => Equals(part(saucer), part(player)));
 
-    public string State() => $"shown {string.Join(",", Enumerable.Range(0, 14).Where(i => saucers[i].activeSelf))}" +
+    public string State() => $"shown {string.Join(",", Enumerable.Range(0, saucers.Length).Where(i => saucers[i].activeSelf))}" +
         $" | player {Saucer(o => o.GetComponent<MeshFilter>().mesh)}/{Saucer(o => o.GetComponent<MeshRenderer>().material)}" +
-        $" | saved {PlayerPrefs.GetInt("UFOchosen", -1)} | hazards {hazards.Count(h => h.activeSelf)}/6";
+        $" | saved {PlayerPrefs.GetInt("UFOchosen", -1)} | hazards {hazards.Count(h => h.activeSelf)}/{hazards.Length}";
 }
