@@ -53,7 +53,9 @@ public class ShowUFOtopview : MonoBehaviour
     public void NoAds()
     {
         // Resets the choice to the first saucer, both in the saved setting and on the model.
+        UFOtopView[num].gameObject.SetActive(false);
         num = 0;
+        UFOtopView[num].gameObject.SetActive(true);
         PlayerPrefs.SetInt("UFOchosen", num);
         swapUFO.ShowCurrentUFO(num);
     }
