@@ -52,7 +52,7 @@ public class ShowUFOtopview : MonoBehaviour
 
     public void NoAds()
     {
-        // Resets the choice to the first saucer, both in the saved setting and on the model.
+        // Resets the choice to the first saucer, in the carousel, the saved setting and on the model.
         UFOtopView[num].gameObject.SetActive(false);
         num = 0;
         UFOtopView[num].gameObject.SetActive(true);
