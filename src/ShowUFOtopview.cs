@@ -14,7 +14,7 @@ public class ShowUFOtopview : MonoBehaviour
     {
         // The saved index is used unchecked, so it must be within UFOtopView or Start throws.
         UFOnum = PlayerPrefs.GetInt("UFOchosen", UFOnum);
-        UFOtopView[UFOnum].gameObject.SetActive(true);
+        UFOtopView[UFOnum].SetActive(true);
         num = UFOnum;
         AmountOfUFO = UFOtopView.Length;
         
@@ -25,9 +25,9 @@ public class ShowUFOtopview : MonoBehaviour
 
         if (num != AmountOfUFO - 1)
         {
-            UFOtopView[num].gameObject.SetActive(false);
+            UFOtopView[num].SetActive(false);
             num += 1;
-            UFOtopView[num].gameObject.SetActive(true);
+            UFOtopView[num].SetActive(true);
         }
     }
 
@@ -35,9 +35,9 @@ public class ShowUFOtopview : MonoBehaviour
     {
         if (num != 0)
         {
-            UFOtopView[num].gameObject.SetActive(false);
+            UFOtopView[num].SetActive(false);
             num -= 1;
-            UFOtopView[num].gameObject.SetActive(true);
+            UFOtopView[num].SetActive(true);
         }
     }
 
@@ -53,9 +53,9 @@ public class ShowUFOtopview : MonoBehaviour
     public void NoAds()
     {
         // Resets the choice to the first saucer, in the carousel, the saved setting and on the model.
-        UFOtopView[num].gameObject.SetActive(false);
+        UFOtopView[num].SetActive(false);
         num = 0;
-        UFOtopView[num].gameObject.SetActive(true);
+        UFOtopView[num].SetActive(true);
         PlayerPrefs.SetInt("UFOchosen", num);
         swapUFO.ShowCurrentUFO(num);
     }

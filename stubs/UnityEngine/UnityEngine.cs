@@ -32,7 +32,6 @@ namespace UnityEngine
     {
         readonly List<Component> components = new();
         public Transform transform { get; } = new();
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
 
         public void SetActive(bool value) => activeSelf = value;
