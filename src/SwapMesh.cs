@@ -11,7 +11,6 @@ public class SwapMesh : MonoBehaviour {
     Material initialrender;
     Material Swaprender;
 
-    GameObject theTarget;
     private bool lockthebod;
 
     /// <summary>
@@ -20,15 +19,14 @@ public class SwapMesh : MonoBehaviour {
     /// </summary>
     public void ShowCurrentUFO(int swapNUMBER)
     {
-        theTarget = initialObject;
         initialMesh = initialObject.GetComponent<MeshFilter>().mesh;
         swapMesh = swapObject[swapNUMBER].GetComponent<MeshFilter>().mesh;
 
         initialrender = initialObject.GetComponent<MeshRenderer>().material;
         Swaprender = swapObject[swapNUMBER].GetComponent<MeshRenderer>().material;
 
-        theTarget.GetComponent<MeshFilter>().mesh = swapMesh;
-        theTarget.GetComponent<MeshRenderer>().material = Swaprender;
+        initialObject.GetComponent<MeshFilter>().mesh = swapMesh;
+        initialObject.GetComponent<MeshRenderer>().material = Swaprender;
         
     }
 
@@ -48,15 +46,14 @@ public class SwapMesh : MonoBehaviour {
             swapNum = Random.Range(0, swapObject.Length);
         }
         PlayerPrefs.SetInt("UFOchosen", swapNum);
-        theTarget = initialObject;
         initialMesh = initialObject.GetComponent<MeshFilter>().mesh;
         swapMesh = swapObject[swapNum].GetComponent<MeshFilter>().mesh;
 
         initialrender = initialObject.GetComponent<MeshRenderer>().material;
         Swaprender = swapObject[swapNum].GetComponent<MeshRenderer>().material;
 
-        theTarget.GetComponent<MeshFilter>().mesh = swapMesh;
-        theTarget.GetComponent<MeshRenderer>().material = Swaprender;
+        initialObject.GetComponent<MeshFilter>().mesh = swapMesh;
+        initialObject.GetComponent<MeshRenderer>().material = Swaprender;
     }
 
 
