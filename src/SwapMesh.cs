@@ -8,8 +8,8 @@ public class SwapMesh : MonoBehaviour {
     Mesh initialMesh;
     Mesh swapMesh;
 
-    Material initialrender;
-    Material Swaprender;
+    Material initialMaterial;
+    Material swapMaterial;
 
     private bool lockthebod;
 
@@ -22,11 +22,11 @@ public class SwapMesh : MonoBehaviour {
         initialMesh = initialObject.GetComponent<MeshFilter>().mesh;
         swapMesh = swapObject[swapNUMBER].GetComponent<MeshFilter>().mesh;
 
-        initialrender = initialObject.GetComponent<MeshRenderer>().material;
-        Swaprender = swapObject[swapNUMBER].GetComponent<MeshRenderer>().material;
+        initialMaterial = initialObject.GetComponent<MeshRenderer>().material;
+        swapMaterial = swapObject[swapNUMBER].GetComponent<MeshRenderer>().material;
 
         initialObject.GetComponent<MeshFilter>().mesh = swapMesh;
-        initialObject.GetComponent<MeshRenderer>().material = Swaprender;
+        initialObject.GetComponent<MeshRenderer>().material = swapMaterial;
         
     }
 
@@ -49,11 +49,11 @@ public class SwapMesh : MonoBehaviour {
         initialMesh = initialObject.GetComponent<MeshFilter>().mesh;
         swapMesh = swapObject[swapNum].GetComponent<MeshFilter>().mesh;
 
-        initialrender = initialObject.GetComponent<MeshRenderer>().material;
-        Swaprender = swapObject[swapNum].GetComponent<MeshRenderer>().material;
+        initialMaterial = initialObject.GetComponent<MeshRenderer>().material;
+        swapMaterial = swapObject[swapNum].GetComponent<MeshRenderer>().material;
 
         initialObject.GetComponent<MeshFilter>().mesh = swapMesh;
-        initialObject.GetComponent<MeshRenderer>().material = Swaprender;
+        initialObject.GetComponent<MeshRenderer>().material = swapMaterial;
     }
 
 
