@@ -11,7 +11,7 @@ public class SwapMesh : MonoBehaviour {
     Material initialMaterial;
     Material swapMaterial;
 
-    private bool lockthebod;
+    private bool savedChoiceApplied;
 
     /// <summary>
     /// Copies the mesh and material of the chosen saucer onto initialObject; swapNUMBER must index
@@ -63,7 +63,7 @@ public class SwapMesh : MonoBehaviour {
     /// </summary>
     private void FixedUpdate()
     {
-        if (!lockthebod)
+        if (!savedChoiceApplied)
         {
             swapNum = PlayerPrefs.GetInt("UFOchosen", swapNum);
 
@@ -72,7 +72,7 @@ public class SwapMesh : MonoBehaviour {
             {
                 ShowCurrentUFO(swapNum);
             }
-            lockthebod = true;
+            savedChoiceApplied = true;
         }
     }
 
